@@ -40,8 +40,7 @@ public class Ani_MessageTip : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An empty button label hides that button, and it is never re-shown here, so a reused box
-	/// keeps earlier hidden buttons.
+	/// An empty button label hides that button and a given one shows it, as in SetText.
 	/// </summary>
 	public void SetText_Left(string ShowTxt, string Btn_NO, string Btn_GO, string go_Type, string Btn_OK){
 		TM_Text.text = "";
@@ -49,37 +48,37 @@ public class Ani_MessageTip : MonoBehaviour {
 		TM_TextGO.text = "";
 		TM_TextNO.text = "";
 		TM_TextOK.text = "";
-		if (Btn_GO!="") TM_TextGO.text = Btn_GO;
+		if (Btn_GO!="") {TM_TextGO.text = Btn_GO; obj_GO.SetActive(true);}
 		else            obj_GO.SetActive(false);
-		if (Btn_NO!="") TM_TextNO.text = Btn_NO;
+		if (Btn_NO!="") {TM_TextNO.text = Btn_NO; obj_NO.SetActive(true);}
 		else            obj_NO.SetActive(false);
-		if (Btn_OK!="") TM_TextOK.text = Btn_OK;
+		if (Btn_OK!="") {TM_TextOK.text = Btn_OK; obj_OK.SetActive(true);}
 		else            obj_OK.SetActive(false);
 		Go_Type = go_Type;
 	}
 
 	/// <summary>
-	/// Appends the suffix to the button object names, so hit tests can tell apart several boxes
-	/// open at once; calling twice appends it twice.
+	/// Names the buttons from their base names plus the suffix, so hit tests can tell apart several
+	/// boxes open at once.
 	/// </summary>
 	public void SetTextEx(string ShowTxt, string Btn_NO, string Btn_GO, string Btn_OK, string go_Type, string _nn){
 		TM_Text.text = ShowTxt;
 		TM_Text_Left.text = "";
 		_name = _nn;
-		obj_Close.name = obj_Close.name + _nn;
+		obj_Close.name = "AllMessageCloseBTN" + _nn;
 		if (Btn_GO!="") {
 			TM_TextGO.text = Btn_GO;
-			obj_GO.name = obj_GO.name + _nn;
+			obj_GO.name = "AllMessage_GO" + _nn;
 			obj_GO.SetActive(true);
 		}else           obj_GO.SetActive(false);
 		if (Btn_NO!="") {
 			TM_TextNO.text = Btn_NO;
-			obj_NO.name = obj_NO.name + _nn;
+			obj_NO.name = "AllMessage_NO" + _nn;
 			obj_NO.SetActive(true);
 		}else           obj_NO.SetActive(false);
 		if (Btn_OK!="") {
 			TM_TextOK.text = Btn_OK;
-			obj_OK.name = obj_OK.name + _nn;
+			obj_OK.name = "AllMessage_OK" + _nn;
 			obj_OK.SetActive(true);
 		}else           obj_OK.SetActive(false);
 		Go_Type = go_Type;

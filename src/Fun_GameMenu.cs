@@ -18,10 +18,10 @@ public class Fun_GameMenu : MonoBehaviour {
 	void Start () {
 		TM_Ver.text = GameData.GameVer;
 
-		// The device language always sets LanguageMode here on entry, overriding any earlier
-		// choice; Chinese or Traditional Chinese gives 0, anything else 1.
-		GameData.LanguageMode = 1;
-		if (Application.systemLanguage == SystemLanguage.ChineseTraditional || Application.systemLanguage == SystemLanguage.Chinese) GameData.LanguageMode = 0;
+		// Until a language is set, the device language sets LanguageMode on entry; Chinese or
+		// Traditional Chinese gives 0, anything else 1. Later entries keep the choice.
+		if (!GameData.IsHaveSet) GameData.LanguageMode = 1;
+		if (!GameData.IsHaveSet && (Application.systemLanguage == SystemLanguage.ChineseTraditional || Application.systemLanguage == SystemLanguage.Chinese)) GameData.LanguageMode = 0;
 		GameData.IsHaveSet = true;
 		if (GameData.LanguageMode == 1){
 			M_En.gameObject.SetActive(true);

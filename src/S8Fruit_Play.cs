@@ -477,9 +477,9 @@ public class S8Fruit_Play : MonoBehaviour {
 		if(S8Data.Prix_Bell_Cnt >= 3)
 		{
 			// Bonus is scaled by the share of the max bet played. Example: Prix_Bell_Add 100000,
-			// TotalBet 800, MyBetMax 4000 gives 100000*800/4000 = 20000. The integer product must
-			// fit in an int, and MyBetMax must not be 0.
-			S8Data.WinScore = (S8Data.Prix_Bell_Add * TotalBet) / GameData.MyBetMax;
+			// TotalBet 800, MyBetMax 4000 gives 100000*800/4000 = 20000. The product is taken as a
+			// long, as 300000*7200 overflows an int; MyBetMax must not be 0.
+			S8Data.WinScore = (int)((long)S8Data.Prix_Bell_Add * TotalBet / GameData.MyBetMax);
 			MyPrix_A.gameObject.SetActive(true);
 		}
 		if(S8Data.Prix_Cherry_Cnt >= 7)
