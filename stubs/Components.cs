@@ -63,7 +63,7 @@ namespace UnityEngine {
 		public Color color = Color.white;
 	}
 
-	public enum AudioRolloffMode { Logarithmic, Linear }
+	public enum AudioRolloffMode { Linear }
 
 	// No audio device here: a source keeps its settings and plays nothing.
 	public class AudioSource : Behaviour {

@@ -37,9 +37,7 @@ namespace UnityEngine {
 		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour {
 		internal bool awoken, started;
@@ -149,7 +147,7 @@ namespace UnityEngine {
 		/// <summary>The scene's top objects, in the order they were made.</summary>
 		public static IEnumerable<GameObject> Roots() { return objects.Where(o => o.transform.parent == null && !o.asset).ToList(); }
 
-		static bool Runs(MonoBehaviour b) { return b.enabled && !b.destroyed && b.gameObject.activeInHierarchy; }
+		static bool Runs(MonoBehaviour b) { return !b.destroyed && b.gameObject.activeInHierarchy; }
 
 		// Unity finds Awake, Start and Update by name, private or public.
 		static void Send(MonoBehaviour b, string message) {
@@ -166,10 +164,6 @@ namespace UnityEngine {
 		}
 
 		static void Remove(Object o) {
-			if (o is Component c && !(o is Transform)) {
-				c.destroyed = true;
-				c.gameObject.components.Remove(c);
-			}
 			if (o is GameObject g && !g.destroyed) {
 				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 				Drop(g);

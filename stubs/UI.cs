@@ -26,7 +26,7 @@ namespace UnityEngine.UI {
 
 		/// <summary>The event system's click: it acts only while the button can be pressed, as in Unity.</summary>
 		public void Click() {
-			if (interactable && enabled && gameObject.activeInHierarchy) onClick.Invoke();
+			if (interactable && gameObject.activeInHierarchy) onClick.Invoke();
 		}
 	}
 }
