@@ -81,12 +81,15 @@ public class Fun_GameMenu : MonoBehaviour {
 	}
 
 	public void BTN_Set_Ok(){
-		// OK does nothing until one language button has been picked.
+		// OK does nothing until one language button has been picked; then it shows that language's game button.
 		if (!IsHitMode) return;
 		GameData.LanguageMode = L_Mode;
 		if (L_Mode == 1){
 			M_En.gameObject.SetActive(true);
 			M_Tw.gameObject.SetActive(false);
+		}else{
+			M_En.gameObject.SetActive(false);
+			M_Tw.gameObject.SetActive(true);
 		}
 		Set_UI.SetActive(false);
 	}

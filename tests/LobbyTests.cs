@@ -63,20 +63,21 @@ public class LobbyTests : GameTest {
 
 	[Fact]
 	public void TheLanguageButtonsSwapTheirSpritesAndOkAppliesOnlyAPick() {
-		Environment.SetEnvironmentVariable("LC_ALL", "zh_TW.UTF-8");
 		Lobby();
 		Run("click BTN_Set_Ok");
 		Assert.NotNull(Find("Set_UI"));
-		Run("click MyBTN_TW");
-		Assert.Equal(("BtnImage1", "BtnImage2"), (Sprite("MyBTN_TW"), Sprite("MyBTN_EN")));
 		Run("click MyBTN_EN");
 		Assert.Equal(("BtnImage0", "BtnImage3"), (Sprite("MyBTN_TW"), Sprite("MyBTN_EN")));
-		Assert.Equal(0, GameData.LanguageMode);
+		Run("click MyBTN_TW");
+		Assert.Equal(("BtnImage1", "BtnImage2"), (Sprite("MyBTN_TW"), Sprite("MyBTN_EN")));
+		Assert.Equal(1, GameData.LanguageMode);
 		Run("click BTN_Set_Ok");
 		Assert.Null(Find("Set_UI"));
-		Assert.Equal(1, GameData.LanguageMode);
-		Assert.NotNull(Find("M_En"));
-		Assert.Null(Find("M_Tw"));
+		Assert.Equal(0, GameData.LanguageMode);
+		Assert.NotNull(Find("M_Tw"));
+		Assert.Null(Find("M_En"));
+		Run("click M_Tw");
+		Assert.NotNull(Find("S8Fruit_Play(Clone)"));
 	}
 
 	[Fact]
