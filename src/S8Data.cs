@@ -61,7 +61,7 @@ public class S8Data : MonoBehaviour
 	public static int[] Rate_Blue7 = new int[] { 3, 6, 12, 30, 70, 140, 200 };
 
 	[NonSerialized]
-	public static int[] Rate_All = new int[] { 40, 50, 60, 70, 80, 80, 100, 200, 500, 700, 40, 15, 200 };
+	public static int[] Rate_All = new int[] { 40, 50, 60, 70, 80, 80, 100, 200, 500, 700, 40, 200, 15 };
 
 	[NonSerialized]
 	public static int[] Rate_Line = new int[] { 10, 14, 16, 18, 20, 30, 50, 100, 200, 300, 50, 10, 5, 2 };
@@ -717,7 +717,7 @@ public class S8Data : MonoBehaviour
 		if ((cnt) == 9)
 		{
 			LineWin[9] = 1;
-			LineWinType[9] = 11;
+			LineWinType[9] = 12;
 			return;
 		}
 		cnt = 0;
@@ -733,7 +733,7 @@ public class S8Data : MonoBehaviour
 		if ((cnt) == 9)
 		{
 			LineWin[9] = 1;
-			LineWinType[9] = 12;
+			LineWinType[9] = 11;
 		}
 	}
 

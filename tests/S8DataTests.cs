@@ -8,14 +8,25 @@ public class S8DataTests : GameTest {
 	[Theory]
 	[InlineData(new[] { 5, 5, 5, 5, 5, 5, 5, 5, 5 }, 1, 5)]
 	[InlineData(new[] { 5, 6, 7, 7, 6, 5, 5, 6, 7 }, 1, 10)]
-	[InlineData(new[] { 0, 1, 2, 3, 4, 0, 1, 2, 3 }, 1, 11)]
-	[InlineData(new[] { 8, 9, 8, 9, 8, 9, 8, 9, 8 }, 1, 12)]
+	[InlineData(new[] { 0, 1, 2, 3, 4, 0, 1, 2, 3 }, 1, 12)]
+	[InlineData(new[] { 8, 9, 8, 9, 8, 9, 8, 9, 8 }, 1, 11)]
 	[InlineData(new[] { 8, 9, 8, 9, 8, 9, 8, 9, 7 }, 0, 0)]
 	public void CheckAllDeskKeepsAUniformSymbolThenFindsAllBarsFruitsOrSevens(int[] cells, int win, int type) {
 		Grid(cells);
 		S8Data.Check_AllDesk();
 		Assert.Equal(win, S8Data.LineWin[9]);
 		Assert.Equal(type, S8Data.LineWinType[9]);
+	}
+
+	[Theory]
+	[InlineData(11, "ALL ANY 7", 200)]
+	[InlineData(12, "ALL 水果盤", 15)]
+	public void AMixedWholeGridIsFoundNamedAndPaidAsTheTypeThatDrewIt(int type, string name, int rate) {
+		S8Data.Get_All_Fin(type);
+		S8Data.Check_AllDesk();
+		S8Data.BetScore = 80;
+		S8Data.Get_WinScore();
+		Assert.Equal((type, name, 80 * rate), (S8Data.LineWinType[9], S8Data.WinNote_Txt, S8Data.WinScore));
 	}
 
 	[Fact]
