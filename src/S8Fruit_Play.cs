@@ -299,6 +299,9 @@ public class S8Fruit_Play : MonoBehaviour {
 
 
         case "Add_WinSCore":
+            // The win is being collected, so it can no longer be gambled.
+            MyBTN_Big.interactable = false;
+            MyBTN_Small.interactable = false;
             // BTN_Score can also jump here directly; the 1.5 s delay then counts from the last
             // DelayTime_Zero call, which may already have passed.
             if (DelayTime_Chk(1.5f) == true) if (AddScore() == true)
@@ -333,6 +336,10 @@ public class S8Fruit_Play : MonoBehaviour {
             break;
 
         case "ck_BTN":
+            // The win is paid or lost: it can no longer be gambled or collected.
+            MyBTN_Big.interactable = false;
+            MyBTN_Small.interactable = false;
+            MyBTN_Score.interactable = false;
             if (DelayTime_Chk(1.0f) == true) {
 					// Checked once per round after normal payout; a bonus detours through
 					// Add_WinSCore2 and then comes back here, where Check_Prix returns false

@@ -110,11 +110,14 @@ public class GameTests : GameTest {
 	public void ScoreCountsTheWinIntoTheCreditAndSavesIt() {
 		Enter();
 		Spin(true);
-		int credit = GameData.MyCredit + S8Data.WinScore;
-		Run("click MyBTN_Score");
+		int win = S8Data.WinScore, credit = GameData.MyCredit + win;
+		Run("click MyBTN_Score", "click MyBTN_Big");
+		Assert.Equal(win, S8Data.WinScore);
 		WaitFor("Wait_Play");
 		Assert.Equal(credit, Saved("MyS8_Credit"));
 		Assert.Equal("0", Text("Txt_WinScore"));
+		Run("click MyBTN_Small", "click MyBTN_Score");
+		Assert.Equal("Wait_Play", Flow);
 	}
 
 	[Fact]
@@ -129,6 +132,7 @@ public class GameTests : GameTest {
 				if (Flow == "Cmp_Big_Small") doubled = true;
 				Assert.Equal(Flow == "Cmp_Big_Small" ? 2 * win : 0, S8Data.WinScore);
 			}
+			Run("click MyBTN_Score");
 			Assert.Equal("ck_BTN", Flow);
 			WaitFor("Wait_Play");
 		}
