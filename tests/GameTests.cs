@@ -162,14 +162,17 @@ public class GameTests : GameTest {
 	[Fact]
 	public void TheBellBonusIsPaidAtTheHighestBet() {
 		PlayerPrefs.SetInt("MyS8_Credit", 2000000);
-		PlayerPrefs.SetInt("Prix_Bell_Cnt", 3);
 		Enter();
 		Run("click MyBTN_BetMax");
-		if (Roll()) Run("click MyBTN_Score");
+		Spin(true);
+		S8Data.Prix_Bell_Cnt = 3;
+		Run("click MyBTN_Score");
 		WaitFor("Add_WinSCore2");
 		Assert.Equal(300000, S8Data.WinScore);
+		int credit = GameData.MyCredit + 300000;
+		Run("click MyBTN_Score");
 		WaitFor("Wait_Play");
-		Assert.Equal(0, S8Data.Prix_Bell_Cnt);
+		Assert.Equal((0, credit), (S8Data.Prix_Bell_Cnt, Saved("MyS8_Credit")));
 	}
 
 	[Fact]
