@@ -556,8 +556,8 @@ public class S8Data : MonoBehaviour
 	public static void Check_Any77()
 	{
 		int i = default(int);
-		var any7 = 0;
 		var red7 = 0;
+		var blue7 = 0;
 		LineWinType[8] = 0;
 		LineWin[8] = 0;
 		// A fresh array each call clears highlights from the previous spin.
@@ -567,32 +567,32 @@ public class S8Data : MonoBehaviour
 		{
 			if ((Roll_Fin[i]) == 8)
 			{
-				any7++;
+				red7++;
 				Roll_WinAny7[i] = 1;
 			}
 			if ((Roll_Fin[i]) == 9)
 			{
-				red7++;
+				blue7++;
 				Roll_WinAny7[i] = 1;
 			}
 			i++;
 		}
 		// A mix of both seven kinds needs only one of each, while a single kind needs at least
 		// two. A lone seven pays nothing here.
-		if (((any7) > 0) && ((red7) > 0))
+		if (((red7) > 0) && ((blue7) > 0))
 		{
 			LineWinType[8] = 1;
-			LineWin[8] = any7 + red7;
+			LineWin[8] = red7 + blue7;
 		}
-		else if (((any7) > 1) && ((red7) == 0))
+		else if (((red7) > 1) && ((blue7) == 0))
 		{
 			LineWinType[8] = 2;
-			LineWin[8] = any7;
+			LineWin[8] = red7;
 		}
-		else if (((any7) == 0) && ((red7) > 1))
+		else if (((red7) == 0) && ((blue7) > 1))
 		{
 			LineWinType[8] = 3;
-			LineWin[8] = red7;
+			LineWin[8] = blue7;
 		}
 		if ((LineWinType[8]) > 0)
 		{
