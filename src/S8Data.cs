@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -171,7 +170,7 @@ public class S8Data : MonoBehaviour
 		UnityEngine.PlayerPrefs.SetInt("No_All_cnt", No_All_cnt);
 		UnityEngine.PlayerPrefs.SetInt("No_AllBIG_cnt", No_AllBIG_cnt);
 		UnityEngine.PlayerPrefs.Save();
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("WinLost:", WinLost));
+		UnityEngine.Debug.Log("WinLost:" + WinLost);
 	}
 
 	/// <summary>
@@ -188,13 +187,11 @@ public class S8Data : MonoBehaviour
 			// gives 100 * 200 = 20000. The line loop below still runs, but Check_Line was skipped,
 			// so those slots are zero.
 			WinScore = BetScore * (Rate_All[LineWinType[9]]);
-			WinNote_Txt = RuntimeServices.op_Addition("ALL ", AllName[LineWinType[9]]);
+			WinNote_Txt = "ALL " + AllName[LineWinType[9]];
 		}
-		int i = default(int);
-		var r = 0;
-		while (r < 8)
+		var i = 0;
+		while (i < 8)
 		{
-			i = r;
 			if ((LineWin[i]) > 0)
 			{
 				// Example: BetLine[i] = 2, type 0 (rate 10), BetOne = 5 gives 2 * 10 * 5 = 100.
@@ -210,7 +207,7 @@ public class S8Data : MonoBehaviour
 					Prix_Bell_Cnt++;
 				}
 			}
-			r++;
+			i++;
 		}
 		if ((LineWin[8]) > 0)
 		{
@@ -247,10 +244,7 @@ public class S8Data : MonoBehaviour
 	{
 		Get_Non_Fin();
 		int i = UnityEngine.Random.Range(0, 8);
-		object t = LineData[i];
-		if (!(t is int[]))
-			t = RuntimeServices.Coerce(t, typeof(int[]));
-		int[] m = (int[])t;
+		int[] m = (int[])LineData[i];
 		// i is the line index, but Roll_Fin[i] is read as a cell index. The symbol in cell i is
 		// copied across all three cells of line i.
 		Roll_Fin[m[0]] = Roll_Fin[i];
@@ -266,12 +260,12 @@ public class S8Data : MonoBehaviour
 		UnityScript.Lang.Array li1 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 6 });
 		if ((UnityEngine.Random.Range(0, 10)) < 7)
 		{
-			Roll_Fin[RuntimeServices.UnboxInt32(li1[UnityEngine.Random.Range(0, li1.length)])] = 0;
+			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
 		}
 		else
 		{
-			Roll_Fin[RuntimeServices.UnboxInt32(li1[UnityEngine.Random.Range(0, li1.length)])] = 0;
-			Roll_Fin[RuntimeServices.UnboxInt32(li1[UnityEngine.Random.Range(0, li1.length)])] = 0;
+			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
+			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
 		}
 	}
 
@@ -426,7 +420,7 @@ public class S8Data : MonoBehaviour
 		{
 			// The draw is weighted by repeats in FinList. In FinList_M1, symbols 1..4 appear six
 			// times each, while 8 and 9 appear once.
-			Roll_Fin[i] = RuntimeServices.UnboxInt32(FinList[UnityEngine.Random.Range(0, FinList.length)]);
+			Roll_Fin[i] = (int)FinList[UnityEngine.Random.Range(0, FinList.length)];
 			i++;
 		}
 	}
@@ -501,15 +495,15 @@ public class S8Data : MonoBehaviour
 				int kkk = UnityEngine.Random.Range(0, 100);
 				if ((kkk) <= 50)
 				{
-					S8Data.Get_SP7_Fin(RuntimeServices.UnboxInt32(SP7_Fin_Type[SP7_Fin_Type_inx]), 89);
+					S8Data.Get_SP7_Fin((int)SP7_Fin_Type[SP7_Fin_Type_inx], 89);
 				}
 				else if ((kkk) <= 85)
 				{
-					S8Data.Get_SP7_Fin(RuntimeServices.UnboxInt32(SP7_Fin_Type[SP7_Fin_Type_inx]), 8);
+					S8Data.Get_SP7_Fin((int)SP7_Fin_Type[SP7_Fin_Type_inx], 8);
 				}
 				else
 				{
-					S8Data.Get_SP7_Fin(RuntimeServices.UnboxInt32(SP7_Fin_Type[SP7_Fin_Type_inx]), 9);
+					S8Data.Get_SP7_Fin((int)SP7_Fin_Type[SP7_Fin_Type_inx], 9);
 				}
 				// The index walks SP7_Fin_Type in order and wraps to 0. It is persisted, so the
 				// sequence resumes across sessions.
@@ -596,7 +590,7 @@ public class S8Data : MonoBehaviour
 		}
 		if ((LineWinType[8]) > 0)
 		{
-			UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Any ", Any7Name[LineWinType[8] - 1]), " : "), LineWin[8]));
+			UnityEngine.Debug.Log("Any " + Any7Name[LineWinType[8] - 1] + " : " + LineWin[8]);
 		}
 	}
 
@@ -611,10 +605,7 @@ public class S8Data : MonoBehaviour
 		LineWinType = new int[10];
 		for (i = 0; i < 8; i++)
 		{
-			object t = LineData[i];
-			if (!(t is int[]))
-				t = RuntimeServices.Coerce(t, typeof(int[]));
-			int[] m = (int[])t;
+			int[] m = (int[])LineData[i];
 			if (((Roll_Fin[m[0]]) == (Roll_Fin[m[1]])) && ((Roll_Fin[m[1]]) == (Roll_Fin[m[2]])))
 			{
 				LineWin[i] = 1;
@@ -658,7 +649,7 @@ public class S8Data : MonoBehaviour
 		{
 			if ((LineWin[i]) > 0)
 			{
-				UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Line:", (i + 1).ToString()), " 中: "), LineName[LineWinType[i]]));
+				UnityEngine.Debug.Log("Line:" + (i + 1).ToString() + " 中: " + LineName[LineWinType[i]]);
 			}
 			i++;
 		}
