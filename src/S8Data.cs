@@ -257,15 +257,15 @@ public class S8Data : MonoBehaviour
 		Get_Non_Fin();
 		// Cells 0, 1, 2, 3 and 6 are the first cell of at least one line. Putting symbol 0 there
 		// always yields at least a type 13 line in Check_Line.
-		UnityScript.Lang.Array li1 = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 6 });
+		UnityScript.Lang.Array lineStart = new UnityScript.Lang.Array(new object[] { 0, 1, 2, 3, 6 });
 		if ((UnityEngine.Random.Range(0, 10)) < 7)
 		{
-			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
+			Roll_Fin[(int)lineStart[UnityEngine.Random.Range(0, lineStart.length)]] = 0;
 		}
 		else
 		{
-			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
-			Roll_Fin[(int)li1[UnityEngine.Random.Range(0, li1.length)]] = 0;
+			Roll_Fin[(int)lineStart[UnityEngine.Random.Range(0, lineStart.length)]] = 0;
+			Roll_Fin[(int)lineStart[UnityEngine.Random.Range(0, lineStart.length)]] = 0;
 		}
 	}
 
@@ -299,8 +299,8 @@ public class S8Data : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first num cells of kk get sevens and the rest get 1..7. Type 89 alternates 8 and 9 via
-	/// Fin_SP7, while 8 or 9 uses one kind. kk is read from a random start with wrap-around.
+	/// The first num cells of fin get sevens and the rest get 1..7. Type 89 alternates 8 and 9 via
+	/// Fin_SP7, while 8 or 9 uses one kind. fin is read from a random start with wrap-around.
 	/// Fin_SP7_XY fills cells 1, 3, 5 and 7 first, so sevens land on edge cells before corners and
 	/// centre.
 	/// </summary>
@@ -308,7 +308,7 @@ public class S8Data : MonoBehaviour
 	{
 		int i = default(int);
 		int j = default(int);
-		var kk = new int[9];
+		var fin = new int[9];
 		i = 0;
 		while (i < 9)
 		{
@@ -316,20 +316,20 @@ public class S8Data : MonoBehaviour
 			{
 				if ((type) == 89)
 				{
-					kk[i] = Fin_SP7[i];
+					fin[i] = Fin_SP7[i];
 				}
 				if ((type) == 8)
 				{
-					kk[i] = 8;
+					fin[i] = 8;
 				}
 				if ((type) == 9)
 				{
-					kk[i] = 9;
+					fin[i] = 9;
 				}
 			}
 			else
 			{
-				kk[i] = UnityEngine.Random.Range(1, 8);
+				fin[i] = UnityEngine.Random.Range(1, 8);
 			}
 			i++;
 		}
@@ -337,7 +337,7 @@ public class S8Data : MonoBehaviour
 		i = 0;
 		while (i < 9)
 		{
-			Roll_Fin[Fin_SP7_XY[i]] = kk[j];
+			Roll_Fin[Fin_SP7_XY[i]] = fin[j];
 			j++;
 			if ((j) == 9)
 			{
@@ -436,7 +436,7 @@ public class S8Data : MonoBehaviour
 		BetOne = _BetOne;
 		BetScore = _Bet;
 		BetLine = _LineBet;
-		var b = false;
+		var isAllFin = false;
 		var j = default(int);
 		// Range(0, 300) excludes 300, so this whole-grid branch fires on 16 of 300 values. A
 		// forced branch below resets the same drought counters.
@@ -446,7 +446,7 @@ public class S8Data : MonoBehaviour
 			// j is 0..12, one index per Rate_All and AllName entry. Only j < 3 resets the big-grid
 			// drought counter.
 			S8Data.Get_All_Fin(j);
-			b = true;
+			isAllFin = true;
 			No_All_cnt = 0;
 			if ((j) < 3)
 			{
@@ -457,18 +457,18 @@ public class S8Data : MonoBehaviour
 		{
 			j = UnityEngine.Random.Range(10, 13);
 			S8Data.Get_All_Fin(j);
-			b = true;
+			isAllFin = true;
 			No_All_cnt = 0;
 		}
 		else if ((No_AllBIG_cnt) > 500)
 		{
 			j = UnityEngine.Random.Range(0, 3);
 			S8Data.Get_All_Fin(j);
-			b = true;
+			isAllFin = true;
 			No_All_cnt = 0;
 			No_AllBIG_cnt = 0;
 		}
-		if (!(b))
+		if (!(isAllFin))
 		{
 			// While Small_Rate_cnt is above zero, the small-win band shrinks from rnd 26..70 to
 			// 26..50, so more spins end in Get_Non_Fin.
@@ -492,12 +492,12 @@ public class S8Data : MonoBehaviour
 			else if (((rnd) <= 15) && ((Next_SP7_Cnt) == 0))
 			{
 				Next_SP7_Cnt = UnityEngine.Random.Range(30, 100);
-				int kkk = UnityEngine.Random.Range(0, 100);
-				if ((kkk) <= 50)
+				int rnd7 = UnityEngine.Random.Range(0, 100);
+				if ((rnd7) <= 50)
 				{
 					S8Data.Get_SP7_Fin((int)SP7_Fin_Type[SP7_Fin_Type_inx], 89);
 				}
-				else if ((kkk) <= 85)
+				else if ((rnd7) <= 85)
 				{
 					S8Data.Get_SP7_Fin((int)SP7_Fin_Type[SP7_Fin_Type_inx], 8);
 				}
