@@ -420,7 +420,7 @@ public class S8Fruit_Play : MonoBehaviour {
 		{
 			if(S8Data.LineWin[jj] > 0)
 			{
-				UnityEngine.MonoBehaviour.Instantiate((GameObject)Resources.Load("Prefabs/Line0"+(jj+1), typeof(GameObject)));
+				Instantiate(Resources.Load("Prefabs/Line0"+(jj+1), typeof(GameObject)));
 				IsWinLine = true;
 			}
 		}
@@ -440,14 +440,14 @@ public class S8Fruit_Play : MonoBehaviour {
 			{
 				// Types 0..9 pick prefab Ani_01..Ani_010 by concatenation; larger types highlight
 				// all nine boxes instead.
-				UnityEngine.MonoBehaviour.Instantiate((GameObject)Resources.Load("Prefabs/Ani_0"+(S8Data.LineWinType[9]+1), typeof(GameObject)));
+				Instantiate(Resources.Load("Prefabs/Ani_0"+(S8Data.LineWinType[9]+1), typeof(GameObject)));
 				S8Data.WinBlueBoxClear = 0;
 			}
 			if(S8Data.LineWinType[9] > 9)
 			{
 				for(int jj=0; jj<9; jj++)
 				{
-					UnityEngine.MonoBehaviour.Instantiate((GameObject)Resources.Load("Prefabs/WinBox0"+(jj+1), typeof(GameObject)));
+					Instantiate(Resources.Load("Prefabs/WinBox0"+(jj+1), typeof(GameObject)));
 					S8Data.WinBlueBoxClear = 0;
 				}
 			}
@@ -459,7 +459,7 @@ public class S8Fruit_Play : MonoBehaviour {
 			{
 				if(S8Data.Roll_WinAny7[jj] > 0) 
 				{
-					UnityEngine.MonoBehaviour.Instantiate((GameObject)Resources.Load("Prefabs/WinBox0"+(jj+1), typeof(GameObject)));
+					Instantiate(Resources.Load("Prefabs/WinBox0"+(jj+1), typeof(GameObject)));
 					S8Data.WinBlueBoxClear = 0;
 					iWin7 = true;
 				}
@@ -575,9 +575,8 @@ public class S8Fruit_Play : MonoBehaviour {
 			IsCanRun[i] = 0;
 			Roll_RunTimes[i] = 0;
 
-			int _y = 112;
 			Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
-			_newpos.y = _y;
+			_newpos.y = 112;
 			MyImg00[i].rectTransform.localPosition = _newpos;
 		}
 
@@ -592,10 +591,8 @@ public class S8Fruit_Play : MonoBehaviour {
 		// y = 112 with a new sprite; a reel is frozen once IsCanRun reaches 2.
 		for(int i=0; i<9; i++) if(Moive_y > 0 && IsCanRun[i] < 2)
 		{
-			Vector3 _newpos;
-			float _y = MyImg00[i].rectTransform.localPosition.y - 16 ;							
-			_newpos = MyImg00[i].rectTransform.localPosition;
-			_newpos.y = _y;
+			Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
+			_newpos.y -= 16;
 			MyImg00[i].rectTransform.localPosition = _newpos;
 		}
 
@@ -610,9 +607,8 @@ public class S8Fruit_Play : MonoBehaviour {
 				MyImg01[i].sprite = MyImg00[i].sprite;
 				MyImg00[i].sprite = Roll_Tx[UnityEngine.Random.Range(0, 10)];
 
-				int _y = 112;
 				Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
-				_newpos.y = _y;
+				_newpos.y = 112;
 				MyImg00[i].rectTransform.localPosition = _newpos;
 
 				Roll_RunTimes[i] ++;
@@ -622,9 +618,8 @@ public class S8Fruit_Play : MonoBehaviour {
 				MyImg01[i].sprite = MyImg00[i].sprite;
 				MyImg00[i].sprite = Roll_Tx[S8Data.Roll_Fin[i]];
 
-				int _y = 112;
 				Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
-				_newpos.y = _y;
+				_newpos.y = 112;
 				MyImg00[i].rectTransform.localPosition = _newpos;
 				
 				IsCanRun[i] ++;
@@ -642,10 +637,8 @@ public class S8Fruit_Play : MonoBehaviour {
 	{
 		for(int i=0; i<9; i++) if(Moive_y > 0 && IsCanRun[i] < 2)
 		{
-			Vector3 _newpos;
-			float _y = MyImg00[i].rectTransform.localPosition.y - 16 ;							
-			_newpos = MyImg00[i].rectTransform.localPosition;
-			_newpos.y = _y;
+			Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
+			_newpos.y -= 16;
 			MyImg00[i].rectTransform.localPosition = _newpos;
 		}
 
@@ -660,9 +653,8 @@ public class S8Fruit_Play : MonoBehaviour {
 				MyImg01[i].sprite = MyImg00[i].sprite;
 				MyImg00[i].sprite = Roll_Tx[S8Data.Roll_Fin[i]];
 				
-				int _y = 112;
 				Vector3 _newpos = MyImg00[i].rectTransform.localPosition;
-				_newpos.y = _y;
+				_newpos.y = 112;
 				MyImg00[i].rectTransform.localPosition = _newpos;
 				
 				IsCanRun[i] ++;
@@ -903,11 +895,11 @@ public class S8Fruit_Play : MonoBehaviour {
 		ChangePlayFlow("ExitS8Game");
 
 		S8Data.WinBlueBoxClear = 1;
-		UnityEngine.MonoBehaviour.Instantiate(Resources.Load("Prefabs/Lobby/Loading"));
+		Instantiate(Resources.Load("Prefabs/Lobby/Loading"));
 		// The Loading prefab is created before this object is destroyed. Destroy takes effect at
 		// frame end, so the rest of this call still runs.
-		UnityEngine.Object.Destroy(gameObject.GetComponent<Renderer>().material);
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject.GetComponent<Renderer>().material);
+		Destroy(gameObject);
 	}
 
 	public virtual void BTN_BetOne()
