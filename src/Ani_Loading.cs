@@ -41,7 +41,7 @@ public class Ani_Loading : MonoBehaviour {
 		if ( (AdmobInfo.IsAdInterstitial == "Yes" && showcnt > 5) || showcnt > 15 ){
 			// Flags the pending interstitial to be shown as the lobby is built.
 			if (AdmobInfo.IsAdInterstitial == "Yes")          			AdmobInfo.IsAdInterstitial = "Show";
-			GameData.GameMemu = (GameObject)Instantiate(Resources.Load("Prefabs/Lobby/GameMenu"));
+			GameData.GameMenu = (GameObject)Instantiate(Resources.Load("Prefabs/Lobby/GameMenu"));
 			Destroy(this.gameObject);
 		}
 

@@ -167,7 +167,7 @@ public class Ani_MessageTip : MonoBehaviour {
 
 	void Update () {
 		// A global flag lets other code close any open box on its next frame.
-		if (GameData.NeedColseTipBox) CloseBox();
+		if (GameData.NeedCloseTipBox) CloseBox();
 
 		Camera mainCamera = FindCamera();
 		RaycastHit hit = new RaycastHit();

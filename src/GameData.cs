@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GameData : MonoBehaviour {
 	public static bool IsHaveSet = false;
-	public static GameObject GameMemu;
+	public static GameObject GameMenu;
 	public static string GameVer = "V1.00.b1";
 	/// <summary>
 	/// Starting balance for a first launch and the value restored when the saved balance drops
@@ -15,7 +15,7 @@ public class GameData : MonoBehaviour {
 	/// <summary>
 	/// While true, every open message box closes itself each frame.
 	/// </summary>
-	public static bool NeedColseTipBox;
+	public static bool NeedCloseTipBox;
 
 	void Start () {
 	}

@@ -41,7 +41,7 @@ public class EffectTests : GameTest {
 			Assert.Null(Find("Tip"));
 		}
 		Run("click BTN_GetPoint");
-		GameData.NeedColseTipBox = true;
+		GameData.NeedCloseTipBox = true;
 		Run("wait 0.1");
 		Assert.Null(Find("Tip"));
 		Assert.Equal("Yes", AdmobInfo.IsVideoLoaded);

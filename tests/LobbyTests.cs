@@ -14,7 +14,7 @@ public class LobbyTests : GameTest {
 		Run("wait 4.3");
 		Assert.Null(Find("GameMenu(Clone)"));
 		Run("wait 1");
-		Assert.Same(Find("GameMenu(Clone)"), GameData.GameMemu);
+		Assert.Same(Find("GameMenu(Clone)"), GameData.GameMenu);
 		Assert.Null(Find("Loading(Clone)"));
 	}
 
